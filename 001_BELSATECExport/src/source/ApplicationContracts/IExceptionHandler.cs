@@ -1,0 +1,9 @@
+using System;
+
+namespace EvteRio.Contracts
+{
+    public interface IExceptionHandler
+    {
+        void HandleException(Exception ex);
+    }
+}

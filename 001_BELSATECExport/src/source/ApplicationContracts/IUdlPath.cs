@@ -1,0 +1,8 @@
+namespace EvteRio.Contracts
+{
+    public interface IUdlPath
+    {
+        string UdlPath { get; }
+        void Select();
+    }
+}

@@ -1,0 +1,8 @@
+namespace EvteRio.Contracts
+{
+    internal interface IGEObüroIntegrationController
+    {
+        void AddToExterneProgramme();
+        bool IsIntegrated();
+    }
+}
