@@ -48,7 +48,7 @@ namespace EvteRio.Data
         {
             string sql = $"select Typ, Wert from GBAdresseKommunikation where #Adresse={adresseId} order by Sortierung";
             var dataTable = new DataTable();
-            using(OleDbDataAdapter adapter = connector.CreateDataAdapter(sql))
+            using(var adapter = connector.CreateDataAdapter(sql))
                 adapter.Fill(dataTable);
             return dataTable;
         }
@@ -62,7 +62,7 @@ inner join GBAuftragAdresse
 where GBAuftragAdresse.#Auftrag={auftragAuftragId}
 	and GBAuftragAdresse.#Adresse = {typAdresseAdresseId}";
             var dataTable = new DataTable();
-            using(OleDbDataAdapter adapter = connector.CreateDataAdapter(sql))
+            using(var adapter = connector.CreateDataAdapter(sql))
                 adapter.Fill(dataTable);
             foreach (DataRow row in dataTable.Rows)
                 yield return row[0].ToString();

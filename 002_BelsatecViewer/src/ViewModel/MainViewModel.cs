@@ -1,6 +1,6 @@
 using GEOSOFT.GEORG.Creator;
-using HHK.Core.Commands;
-using HHK.GEObüro;
+using VELVORA.Core.Commands;
+using VELVORA.GEObüro;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -13,7 +13,7 @@ using System.Linq;
 
 namespace EvteRio.Controller
 {
-    internal class MainViewModel : IMainViewModel
+    internal class MainViewModel : IMainViewModel, INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
 

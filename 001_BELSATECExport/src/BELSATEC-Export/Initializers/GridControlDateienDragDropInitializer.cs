@@ -5,7 +5,7 @@ namespace EvteRio.Initializers
 
     using DevExpress.XtraGrid;
 
-    using HHK.Core.Commands;
+    using VELVORA.Core.Commands;
 
     internal class GridControlDateienDragDropInitializer
     {

@@ -3,8 +3,8 @@ namespace EvteRio.Model
     using System;
 
     using EvteRio.Contracts;
-    using HHK.Core.Data;
-    using HHK.GEObüro.Contracts.Data;
+    using VELVORA.Core.Data;
+    using VELVORA.GEObüro.Contracts.Data;
 
     internal class Adresse : DataRowItem, IAdresse
     {

@@ -2,7 +2,7 @@ namespace EvteRio.Model
 {
     using EvteRio.Contracts;
     using EvteRio.Data;
-    using HHK.Core.Data;
+    using VELVORA.Core.Data;
 
     internal class Auftrag : DataRowItem, IAuftrag
     {

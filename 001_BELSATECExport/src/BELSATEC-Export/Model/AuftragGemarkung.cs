@@ -1,7 +1,7 @@
 namespace EvteRio.Model
 {
     using EvteRio.Contracts;
-    using HHK.Core.Data;
+    using VELVORA.Core.Data;
 
     internal class AuftragGemarkung : DataRowItem, IAuftragGemarkung
     {

@@ -3,7 +3,7 @@ namespace EvteRio.Model
     using System;
 
     using EvteRio.Contracts;
-    using HHK.Core.Data;
+    using VELVORA.Core.Data;
 
     internal class Vorgang : DataRowItem, IVorgang
     {

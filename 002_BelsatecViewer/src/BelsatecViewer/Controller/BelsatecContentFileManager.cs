@@ -1,4 +1,4 @@
-using IXRITRA.GEORG.Creator;
+using GEOSOFT.GEORG.Creator;
 using VELVORA.Core;
 using System;
 using System.Collections.Generic;

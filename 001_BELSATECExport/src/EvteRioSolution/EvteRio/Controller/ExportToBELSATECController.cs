@@ -1,4 +1,4 @@
-using IXRITRA.GEORG.Creator;
+using GEOSOFT.GEORG.Creator;
 using EvteRio.Contracts;
 using EvteRio.Data;
 using EvteRio.IO;
@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
+using File = System.IO.File;
 
 namespace EvteRio.Controller
 {
@@ -64,7 +65,7 @@ namespace EvteRio.Controller
         }
         public void Export(IAuftrag selectedAuftrag, IEnumerable<IAuftragGemarkung> selectedAuftragGemarkungen, IEnumerable<IAdresse> distinctAdressen, IEnumerable<IVorgang> selectedVorgänge, IList<IFile> dateien, string filePath)
         {
-            var data = new IXRITRA.GEORG.Creator.BELSATECData() {
+            var data = new GEOSOFT.GEORG.Creator.BELSATECData() {
                 VermessungssstelleFordertFFM = auftragController.GetVermessungsstelleFordertFFM(selectedAuftrag.AuftragId),
 
                 Vermessungsstelle = { Bezeichnung = selectedAuftrag.Firma ?? string.Empty, Zulassungsnummer = GetZulassungsnummer(selectedAuftrag) },

@@ -1,0 +1,98 @@
+// Stand-in for the maker's framework VELVORA.Core: WinForms helpers (commands on buttons, grid initializers, layout settings).
+using System;
+using System.Collections;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Forms;
+using System.Windows.Input;
+using System.Xml.Linq;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraLayout;
+
+namespace VELVORA.Core.Forms.Extensions
+{
+    public static class ControlCommandExtensions
+    {
+        public static void AddCommand(this Control control, ICommand command)
+        {
+            control.Click += (_, __) => Commands.Command.Execute(command, null);
+            control.Enabled = command.CanExecute(null);
+            command.CanExecuteChanged += (_, __) => control.Enabled = command.CanExecute(null);
+        }
+    }
+}
+
+namespace VELVORA.Core.Forms.Initializer
+{
+    public class TextEditFileSizeFormatInitializer
+    {
+        public TextEditFileSizeFormatInitializer(RepositoryItemTextEdit textEdit)
+        {
+            textEdit.DisplayFormat.FormatType = FormatType.Numeric;
+            textEdit.DisplayFormat.FormatString = "0.00 MB";
+            textEdit.DisplayFormat.Format = CultureInfo.GetCultureInfo("de-DE");
+        }
+    }
+
+    public class GridControlDeleteRowsByKeyInitializer
+    {
+        public GridControlDeleteRowsByKeyInitializer(GridControl gridControl)
+        {
+            gridControl.KeyDown += (_, e) =>
+            {
+                if (e.KeyCode != Keys.Delete || !(gridControl.DataSource is IList list))
+                    return;
+                var view = (GridView)gridControl.MainView;
+                foreach (var row in view.GetSelectedRows().Select(view.GetRow).ToList())
+                    list.Remove(row);
+                e.Handled = true;
+            };
+        }
+    }
+}
+
+namespace VELVORA.Core.Forms.Settings
+{
+    public class XtraSerializationHelper
+    {
+        public string GetXMLFromLayout(object control)
+        {
+            switch (control)
+            {
+                case GridView view:
+                    view.ApplyLayoutFromGrid();
+                    return new XElement("Layout", view.Columns.Select(c => new XElement("Column",
+                        new XAttribute("FieldName", c.FieldName), new XAttribute("VisibleIndex", c.VisibleIndex), new XAttribute("Width", c.Width)))).ToString();
+                case LayoutControl layoutControl:
+                    return new XElement("Layout", new XAttribute("Width", layoutControl.Width), new XAttribute("Height", layoutControl.Height)).ToString();
+                default:
+                    return null;
+            }
+        }
+
+        public void RestoreLayout(object control, string xml)
+        {
+            if (string.IsNullOrEmpty(xml))
+                return;
+            var layout = XElement.Parse(xml);
+            switch (control)
+            {
+                case GridView view:
+                    foreach (var element in layout.Elements("Column"))
+                        if (view.Columns.FirstOrDefault(c => c.FieldName == (string)element.Attribute("FieldName")) is { } column)
+                        {
+                            column.VisibleIndex = (int)element.Attribute("VisibleIndex");
+                            column.Width = (int)element.Attribute("Width");
+                        }
+                    view.GridControl?.RebuildColumns();
+                    break;
+                case LayoutControl layoutControl:
+                    layoutControl.Size = new System.Drawing.Size((int)layout.Attribute("Width"), (int)layout.Attribute("Height"));
+                    break;
+            }
+        }
+    }
+}
