@@ -17,11 +17,13 @@ namespace VELVORA.Core.Reflection
 
         public void RewriteAttributesFor(Type type)
         {
-            if (!rewrittenTypes.Add(type))
+            if (type == typeof(object) || !rewrittenTypes.Add(type))
                 return;
             var parent = TypeDescriptor.GetProvider(type);
             var properties = parent.GetTypeDescriptor(type).GetProperties();
             TypeDescriptor.AddProvider(new RewritingProvider(parent, this), type);
+            if (type.IsArray)
+                return;
             foreach (PropertyDescriptor property in properties)
             {
                 if (IsGenericCollection(property.PropertyType))
