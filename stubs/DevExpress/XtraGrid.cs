@@ -49,6 +49,11 @@ namespace DevExpress.XtraGrid
                     View.FocusedRowHandle = e.RowIndex;
             };
             CellPainting += PaintRadioCell;
+            CellFormatting += (_, e) =>
+            {
+                if (e.Value is string text)
+                    e.Value = text.Replace("&", "&&");
+            };
         }
 
         public new object DataSource
@@ -301,7 +306,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void BestFitColumns()
         {
-            if (!OptionsView.ColumnAutoWidth)
+            if (!OptionsView.ColumnAutoWidth && DataRowCount > 0)
                 GridControl.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
         }
 

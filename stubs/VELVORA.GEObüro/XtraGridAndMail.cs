@@ -28,14 +28,14 @@ namespace VELVORA.GEObüro.XtraGrid
             }
         }
 
-        // Plain: one read-only column for each item property the view lacks; foreign keys stay numbers.
+        // Plain: one read-only column for each item value property the view lacks; foreign keys stay numbers.
         private void AddMissingColumns()
         {
             var view = (GridView)gridControl.MainView;
             if (gridControl.DataSource == null)
                 return;
             foreach (PropertyDescriptor property in System.Windows.Forms.ListBindingHelper.GetListItemProperties(gridControl.DataSource))
-                if (view.Columns.All(c => c.FieldName != property.Name))
+                if ((property.PropertyType.IsValueType || property.PropertyType == typeof(string)) && view.Columns.All(c => c.FieldName != property.Name))
                     view.Columns.Add(new GridColumn { FieldName = property.Name, Caption = property.Name, Visible = true, VisibleIndex = view.Columns.Count, OptionsColumn = { ReadOnly = true } });
         }
     }

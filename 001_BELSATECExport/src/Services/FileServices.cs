@@ -1,5 +1,6 @@
 namespace EvteRio.Services
 {
+    using System;
     using System.Diagnostics;
     using System.IO;
     using System.Windows.Forms;
@@ -34,7 +35,12 @@ namespace EvteRio.Services
         public void ShowDirectory(
             string filePath)
         {
-            Process.Start(new ProcessStartInfo(Path.GetDirectoryName(Path.GetFullPath(filePath))) { UseShellExecute = true });
+            var directory = Path.GetDirectoryName(Path.GetFullPath(filePath));
+
+            // Mono's shell execute does not hand a folder on to the desktop: there xdg-open opens it.
+            Process.Start(Environment.OSVersion.Platform == PlatformID.Unix
+                              ? new ProcessStartInfo("xdg-open", $"\"{directory}\"") { UseShellExecute = false }
+                              : new ProcessStartInfo(directory) { UseShellExecute = true });
         }
     }
 }
