@@ -78,7 +78,7 @@ namespace DevExpress.XtraSplashScreen
                 throw new InvalidOperationException("Der Splash Screen wird bereits angezeigt.");
             Default = new SplashScreenManager(options, location);
             Default.form.Show();
-            Default.form.Refresh();
+            Application.DoEvents();
         }
 
         public void SendCommand(Enum command, object parameter)
@@ -86,7 +86,7 @@ namespace DevExpress.XtraSplashScreen
             if (parameter is FluentSplashScreenOptions options)
             {
                 subtitle.Text = options.Subtitle;
-                form.Refresh();
+                Application.DoEvents();
             }
         }
 

@@ -18,8 +18,14 @@ namespace VELVORA.Core.Forms.Extensions
     {
         public static void AddCommand(this Control control, ICommand command)
         {
+            // The state is asked for once the button shows and whenever it may have changed, so that a failing
+            // check (a database that cannot be reached) happens in the message loop, not while the form is built.
             control.Click += (_, __) => Commands.Command.Execute(command, null);
-            control.Enabled = command.CanExecute(null);
+            control.VisibleChanged += (_, __) =>
+            {
+                if (control.Visible)
+                    control.Enabled = command.CanExecute(null);
+            };
             command.CanExecuteChanged += (_, __) => control.Enabled = command.CanExecute(null);
         }
     }

@@ -234,6 +234,7 @@ namespace BelsatecViewer
             this.gridViewFiles.Name = "gridViewFiles";
             this.gridViewFiles.OptionsBehavior.Editable = false;
             this.gridViewFiles.OptionsSelection.MultiSelect = true;
+            this.gridViewFiles.OptionsView.ColumnAutoWidth = false;
             // 
             // colName
             // 
@@ -365,7 +366,7 @@ namespace BelsatecViewer
             this.ClientSize = new System.Drawing.Size(984, 611);
             this.Controls.Add(this.layoutControl1);
             this.Name = "MainForm";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.WindowsDefaultLocation;
             this.Text = "BELSATEC Viewer";
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl1)).EndInit();
             this.layoutControl1.ResumeLayout(false);

@@ -29,8 +29,9 @@ public class FileSelection
         if (saveFileDialog.ShowDialog() == DialogResult.OK)
         {
             InitialSaveDirectory = Path.GetDirectoryName(saveFileDialog.FileName);
+            return saveFileDialog.FileName;
         }
 
-        return saveFileDialog.FileName;
+        return null;
     }
 }
