@@ -64,6 +64,7 @@ namespace DevExpress.XtraGrid
                 if (boundList != null)
                     boundList.ListChanged -= OnListChanged;
                 dataSource = value;
+                ItemProperties = value == null ? new PropertyDescriptorCollection(null) : ListBindingHelper.GetListItemProperties(value);
                 boundList = value as IBindingList;
                 if (boundList != null)
                     boundList.ListChanged += OnListChanged;
@@ -80,8 +81,8 @@ namespace DevExpress.XtraGrid
                 RefreshDataSource();
         }
 
-        internal PropertyDescriptorCollection ItemProperties =>
-            dataSource == null ? new PropertyDescriptorCollection(null) : ListBindingHelper.GetListItemProperties(dataSource);
+        // The item type's properties, read once for each data source rather than for every cell.
+        internal PropertyDescriptorCollection ItemProperties { get; private set; } = new PropertyDescriptorCollection(null);
 
         internal PropertyDescriptor Property(object item, string fieldName) =>
             ItemProperties.Find(fieldName, false) ?? TypeDescriptor.GetProperties(item).Find(fieldName, false);

@@ -32,9 +32,7 @@ namespace VELVORA.GEObüro.XtraGrid
         private void AddMissingColumns()
         {
             var view = (GridView)gridControl.MainView;
-            if (gridControl.DataSource == null)
-                return;
-            foreach (PropertyDescriptor property in System.Windows.Forms.ListBindingHelper.GetListItemProperties(gridControl.DataSource))
+            foreach (PropertyDescriptor property in gridControl.ItemProperties)
                 if ((property.PropertyType.IsValueType || property.PropertyType == typeof(string)) && view.Columns.All(c => c.FieldName != property.Name))
                     view.Columns.Add(new GridColumn { FieldName = property.Name, Caption = property.Name, Visible = true, VisibleIndex = view.Columns.Count, OptionsColumn = { ReadOnly = true } });
         }
