@@ -476,6 +476,11 @@ namespace EvteRio.Controller
 
         private void ShowMessageAfterExportAndFinish(object sender, EventArgs e)
         {
+            if (string.IsNullOrWhiteSpace(ExportFilePath))
+            {
+                return;
+            }
+
             communicator.Value.Info("Export als BELSATEC-Datei", $"Die Datei \"{ExportFilePath}\" wurde erfolgreich exportiert.");
             showDirectoryService.Value.ShowDirectory(ExportFilePath);
             CurrentPage = WizardPage.ProgrammEnde;
