@@ -194,7 +194,9 @@ public class MainViewController : INotifyPropertyChanged
         try
         {
             string tempFilePath = belsatecContentFileManager.ExtractContentFile(Data, fileName);
-            Process.Start(new ProcessStartInfo(tempFilePath) { UseShellExecute = true });
+            Process.Start(Environment.OSVersion.Platform == PlatformID.Unix
+                              ? new ProcessStartInfo("xdg-open", $"\"{tempFilePath}\"") { UseShellExecute = false }
+                              : new ProcessStartInfo(tempFilePath) { UseShellExecute = true });
         }
         catch (Exception ex)
         {

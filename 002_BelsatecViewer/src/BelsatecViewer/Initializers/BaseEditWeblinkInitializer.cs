@@ -8,7 +8,9 @@ internal class BaseEditWeblinkInitializer
     public BaseEditWeblinkInitializer(BaseEdit edit)
     {
         edit.Cursor = Cursors.Hand;
-        edit.MouseClick += (_, __) => System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://www.vendor.example/")
+        edit.MouseClick += (_, __) => System.Diagnostics.Process.Start(System.Environment.OSVersion.Platform == System.PlatformID.Unix
+            ? new System.Diagnostics.ProcessStartInfo("xdg-open", "http://www.vendor.example/") { UseShellExecute = false }
+            : new System.Diagnostics.ProcessStartInfo("http://www.vendor.example/")
         {
             UseShellExecute = true
         });
