@@ -1,7 +1,6 @@
 // Stand-in for the DevExpress WinForms suite (commercial, not served by any registry): shared options and helpers.
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Globalization;
 
 namespace DevExpress.Utils
@@ -20,17 +19,8 @@ namespace DevExpress.Utils
         NoWrap,
     }
 
-    public enum FormatType
-    {
-        None,
-        Numeric,
-        DateTime,
-        Custom,
-    }
-
     public class FormatInfo
     {
-        public FormatType FormatType { get; set; }
         public string FormatString { get; set; }
         public IFormatProvider Format { get; set; }
 
@@ -48,13 +38,11 @@ namespace DevExpress.Utils
         public AppearanceOptions Options { get; } = new AppearanceOptions();
         public TextOptions TextOptions { get; } = new TextOptions();
         public int FontSizeDelta { get; set; }
-        public Color ForeColor { get; set; }
     }
 
     public class AppearanceOptions
     {
         public bool UseTextOptions { get; set; }
-        public bool UseFont { get; set; }
     }
 
     public class TextOptions

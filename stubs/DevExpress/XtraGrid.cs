@@ -209,12 +209,7 @@ namespace DevExpress.XtraGrid.Columns
     {
         public GridColumnSortInfo(GridColumn column, ColumnSortOrder sortOrder)
         {
-            Column = column;
-            SortOrder = sortOrder;
         }
-
-        public GridColumn Column { get; }
-        public ColumnSortOrder SortOrder { get; }
     }
 }
 

@@ -16,7 +16,6 @@ namespace DevExpress.XtraSplashScreen
     public enum FluentLoadingIndicatorType
     {
         Dots,
-        Ring,
     }
 
     public enum SplashFormStartPosition
@@ -35,7 +34,6 @@ namespace DevExpress.XtraSplashScreen
         public string Title { get; set; }
         public string Subtitle { get; set; }
         public string LeftFooter { get; set; }
-        public string RightFooter { get; set; }
         public AppearanceObject AppearanceTitle { get; } = new AppearanceObject();
         public AppearanceObject AppearanceRightFooter { get; } = new AppearanceObject();
         public AppearanceObject AppearanceLeftFooter { get; } = new AppearanceObject();
@@ -74,8 +72,6 @@ namespace DevExpress.XtraSplashScreen
 
         public static void ShowFluentSplashScreen(FluentSplashScreenOptions options, Form parentForm, object splashFormParameters, bool useFadeIn, bool useFadeOut, bool throwExceptionIfAlreadyOpened, SplashFormStartPosition startPos, Point location)
         {
-            if (Default != null && throwExceptionIfAlreadyOpened)
-                throw new InvalidOperationException("Der Splash Screen wird bereits angezeigt.");
             Default = new SplashScreenManager(options, location);
             Default.form.Show();
             Application.DoEvents();

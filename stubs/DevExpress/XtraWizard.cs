@@ -39,8 +39,8 @@ namespace DevExpress.XtraWizard
                 button.Size = new Size(100, 26);
                 Controls.Add(button);
             }
-            nextButton.Click += (_, __) => Page(NextClick, +1);
-            prevButton.Click += (_, __) => Page(PrevClick, -1);
+            nextButton.Click += (_, __) => NextClick?.Invoke(this, new WizardCommandButtonClickEventArgs());
+            prevButton.Click += (_, __) => PrevClick?.Invoke(this, new WizardCommandButtonClickEventArgs());
         }
 
         public BaseWizardPage SelectedPage
@@ -55,15 +55,6 @@ namespace DevExpress.XtraWizard
                 PerformLayout();
                 Invalidate();
             }
-        }
-
-        private void Page(EventHandler<WizardCommandButtonClickEventArgs> handler, int step)
-        {
-            var args = new WizardCommandButtonClickEventArgs(SelectedPage);
-            handler?.Invoke(this, args);
-            var index = Pages.IndexOf(SelectedPage) + step;
-            if (!args.Handled && index >= 0 && index < Pages.Count)
-                SelectedPage = Pages[index];
         }
 
         internal void UpdateButtons()
@@ -204,12 +195,6 @@ namespace DevExpress.XtraWizard
 
     public class WizardCommandButtonClickEventArgs : EventArgs
     {
-        public WizardCommandButtonClickEventArgs(BaseWizardPage page)
-        {
-            Page = page;
-        }
-
-        public BaseWizardPage Page { get; }
         public bool Handled { get; set; }
     }
 

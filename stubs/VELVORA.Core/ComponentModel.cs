@@ -113,9 +113,6 @@ namespace VELVORA.Core.ComponentModel
     {
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType) =>
             destinationType == typeof(string) && value is bool b ? (b ? "Ja" : "Nein") : base.ConvertTo(context, culture, value, destinationType);
-
-        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value) =>
-            value is string s ? s == "Ja" : base.ConvertFrom(context, culture, value);
     }
 
     public class ExpandableObjectEmptyValueConverter : ExpandableObjectConverter

@@ -6,11 +6,9 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Input;
 using System.Xml.Linq;
-using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraLayout;
 
 namespace VELVORA.Core.Forms.Extensions
 {
@@ -37,7 +35,6 @@ namespace VELVORA.Core.Forms.Initializer
     {
         public TextEditFileSizeFormatInitializer(RepositoryItemTextEdit textEdit)
         {
-            textEdit.DisplayFormat.FormatType = FormatType.Numeric;
             textEdit.DisplayFormat.FormatString = "0.00 MB";
             textEdit.DisplayFormat.Format = CultureInfo.GetCultureInfo("de-DE");
         }
@@ -72,8 +69,6 @@ namespace VELVORA.Core.Forms.Settings
                     view.ApplyLayoutFromGrid();
                     return new XElement("Layout", view.Columns.Select(c => new XElement("Column",
                         new XAttribute("FieldName", c.FieldName), new XAttribute("VisibleIndex", c.VisibleIndex), new XAttribute("Width", c.Width)))).ToString();
-                case LayoutControl layoutControl:
-                    return new XElement("Layout", new XAttribute("Width", layoutControl.Width), new XAttribute("Height", layoutControl.Height)).ToString();
                 default:
                     return null;
             }
@@ -94,9 +89,6 @@ namespace VELVORA.Core.Forms.Settings
                             column.Width = (int)element.Attribute("Width");
                         }
                     view.GridControl?.RebuildColumns();
-                    break;
-                case LayoutControl layoutControl:
-                    layoutControl.Size = new System.Drawing.Size((int)layout.Attribute("Width"), (int)layout.Attribute("Height"));
                     break;
             }
         }

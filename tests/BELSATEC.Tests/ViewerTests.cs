@@ -7,7 +7,9 @@ using System.Text;
 using BelsatecViewer;
 using BelsatecViewer.Controller;
 using GEOSOFT.GEORG.Creator;
+using Microsoft.Win32;
 using VELVORA.Core;
+using VELVORA.GEObüro.Forms.Mail;
 using Xunit;
 
 namespace BELSATEC.Tests
@@ -67,6 +69,34 @@ namespace BELSATEC.Tests
             Assert.Equal(("Riss.txt", "Riss"), (Path.GetFileName(unpacked), File.ReadAllText(unpacked)));
             var dropped = new MainViewModel(controller, new FileSelection()).GetDropFilePaths(controller.ContentFiles.ToArray());
             Assert.Equal(new[] { "Riss", "Plan" }, dropped.Select(File.ReadAllText));
+        }
+
+        [Fact]
+        public void SendAsMail_LeavesAMailWithTheCarriedFileAttached()
+        {
+            var controller = Controller(WriteBelsatec(("Riss.txt", "Riss"), ("Plan.pdf", "Plan")));
+            Directory.CreateDirectory(MailSender.MailFolder);
+            var before = Directory.GetFiles(MailSender.MailFolder);
+
+            controller.SendAsMail("Plan.pdf");
+
+            var mail = File.ReadAllText(Assert.Single(Directory.GetFiles(MailSender.MailFolder).Except(before)));
+            var attachment = mail.Split(new[] { "filename=\"Plan.pdf\"\r\n\r\n" }, StringSplitOptions.None)[1];
+            Assert.Equal("Plan", Encoding.UTF8.GetString(Convert.FromBase64String(attachment.Substring(0, attachment.IndexOf("\r\n--", StringComparison.Ordinal)))));
+        }
+
+        [Fact]
+        public void SetDefaultApp_RegistersBelsatecFilesForTheViewer()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\Classes\.belsatec", false);
+            var communicator = new RecordingCommunicator();
+
+            Controller(null, communicator).SetBELSATECDefaultApp();
+
+            var progId = (string)Registry.CurrentUser.OpenSubKey(@"Software\Classes\.belsatec").GetValue(string.Empty);
+            var command = Registry.CurrentUser.OpenSubKey($@"Software\Classes\{progId}\shell\open\command").GetValue(string.Empty);
+            Assert.Equal($"\"{typeof(MainViewController).Assembly.Location}\" \"%1\"", command);
+            Assert.EndsWith("als Standard-App festgelegt.", Assert.Single(communicator.Messages));
         }
 
         [Fact]
