@@ -64,6 +64,7 @@ namespace BELSATEC.Tests
             Assert.Equal(new[] { 2, 3, 4, 5, 6 }, viewModel.Adressen.Select(a => a.AdresseId).OrderBy(id => id));
             var müller = viewModel.Adressen.Single(a => a.AdresseId == 2);
             Assert.Equal(("Herrn", "Dr.", "Frau", "Prof. Dr.", null), (müller.Anrede1, müller.AkademischerTitel1, müller.Anrede2, müller.AkademischerTitel2, müller.Adelstitel2));
+            Assert.Equal(("Müller, Hans", "Stadtwerke Dortmund"), (müller.Name, viewModel.Adressen.Single(a => a.AdresseId == 6).Name));
         }
 
         [Fact]

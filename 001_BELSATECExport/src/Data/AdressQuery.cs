@@ -14,7 +14,7 @@ namespace EvteRio.Data
             get
             {
                 return $@"select cast(0 as bit) as auswahl, gbadresse.id,
-ISNULL(ISNULL(GBAdresse.Nachname,'') + ISNULL(', ' + GBAdresse.Vorname,''), GBAdresse.Firma) as Name,
+ISNULL(NULLIF(ISNULL(GBAdresse.Nachname,'') + ISNULL(', ' + GBAdresse.Vorname,''), ''), GBAdresse.Firma) as Name,
 GBAdresse.Firma,
 ISNULL(Titel1.akademischer_Titel,Titel1.Name) as AkademischerTitel1,
 Titel1.Adelstitel as Adelstitel1,
