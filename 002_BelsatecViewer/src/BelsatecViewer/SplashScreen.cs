@@ -41,7 +41,7 @@ public class SplashScreen : ISplashScreen
     public void SetText(string text)
     {
         statusText = text;
-        var options = CreateStatusOptions();
+        var options = CreateOptions();
         SplashScreenManager.Default?.SendCommand(FluentSplashScreenCommand.UpdateOptions, options);
     }
 

@@ -96,6 +96,7 @@ namespace BelsatecViewer
 			}
 			catch (Exception)
 			{
+				Data = null;
 				return false;
 			}
 		}

@@ -163,10 +163,12 @@ public class MainViewController : INotifyPropertyChanged
         {
             if (File.Exists(filePath))
             {
+                var data = BELSATECData.Laden(filePath);
+                var contentFiles = belsatecContentFileManager.GetContentFiles(data);
                 BelsatecFilePath = filePath;
                 BelsatecFileName = Path.GetFileName(filePath);
-                Data = BELSATECData.Laden(filePath);
-                ContentFiles = belsatecContentFileManager.GetContentFiles(Data);
+                Data = data;
+                ContentFiles = contentFiles;
                 Loaded?.Invoke(this, EventArgs.Empty);
             }
         }

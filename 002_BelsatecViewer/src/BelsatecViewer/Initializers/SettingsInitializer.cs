@@ -59,8 +59,9 @@ internal class SettingsInitializer
 
     private void Form_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
     {
-        Properties.Settings.Default.MainFormLocation = form.Location;
-        Properties.Settings.Default.MainFormSize = form.Size;
+        var bounds = form.WindowState == System.Windows.Forms.FormWindowState.Normal ? form.Bounds : form.RestoreBounds;
+        Properties.Settings.Default.MainFormLocation = bounds.Location;
+        Properties.Settings.Default.MainFormSize = bounds.Size;
 
         var serializationHelper = new XtraSerializationHelper();
         Properties.Settings.Default.MainFormLayoutSettings = serializationHelper.GetXMLFromLayout(layoutControl);
