@@ -65,7 +65,7 @@ namespace EvteRio.Controller
         }
         public void Export(IAuftrag selectedAuftrag, IEnumerable<IAuftragGemarkung> selectedAuftragGemarkungen, IEnumerable<IAdresse> distinctAdressen, IEnumerable<IVorgang> selectedVorgänge, IList<IFile> dateien, string filePath)
         {
-            var data = new GEOSOFT.GEORG.Creator.BELSATECData() {
+            var data = new BELSATECData {
                 VermessungssstelleFordertFFM = auftragController.GetVermessungsstelleFordertFFM(selectedAuftrag.AuftragId),
 
                 Vermessungsstelle = { Bezeichnung = selectedAuftrag.Firma ?? string.Empty, Zulassungsnummer = GetZulassungsnummer(selectedAuftrag) },

@@ -31,8 +31,7 @@ namespace EvteRio.Controller
                 var oldValue = CurrentPage;
                 currentPage = value;
                 OnCurrentPageChanged();
-                var newValue = CurrentPage;
-                OnPropertyChanged(nameof(CurrentPage), oldValue, newValue);
+                OnPropertyChanged(nameof(CurrentPage), oldValue, CurrentPage);
             }
         }
 
@@ -257,8 +256,7 @@ namespace EvteRio.Controller
                 var oldValue = SelectedAuftragId;
                 selectedAuftragId = value;
                 OnSelectedAuftragIdChanged();
-                var newValue = SelectedAuftragId;
-                OnPropertyChanged(nameof(SelectedAuftragId), oldValue, newValue);
+                OnPropertyChanged(nameof(SelectedAuftragId), oldValue, SelectedAuftragId);
             }
         }
 

@@ -31,7 +31,7 @@ namespace EvteRio.Controller
 
         public WizardPage GetNextPage()
         {
-            var maxPage = 8;
+            var maxPage = (int)WizardPage.EvteRio;
             return (WizardPage)Math.Min(maxPage, (int)CurrentPage + 1);
         }
 
@@ -42,7 +42,7 @@ namespace EvteRio.Controller
 
         private WizardPage GetPrevPage()
         {
-            var minPage = 1;
+            var minPage = (int)WizardPage.Start;
             return (WizardPage)Math.Max(minPage, (int)CurrentPage - 1);
         }
 

@@ -30,7 +30,7 @@ namespace EvteRio.Controller
                 case WizardPage.Auftrag:
                     return IsOneAuftragSelected();
                 case WizardPage.AuftragGemarkungen:
-                    return ExistGemarkungWithMultipleFlurInField();
+                    return ExistNoGemarkungWithMultipleFlurInField();
                 default:
                     return true;
             }
@@ -46,11 +46,11 @@ namespace EvteRio.Controller
             return auftragController.Value.GetSelectedAuftragIdFrom(mainViewModel.Value.Aufträge) != null;
         }
 
-        private bool ExistGemarkungWithMultipleFlurInField()
+        private bool ExistNoGemarkungWithMultipleFlurInField()
         {
-            foreach (var auftrgGemarkung in auftragGemarkungController.Value.GetSelectedAuftragGemarkungen(mainViewModel.Value.AuftragGemarkungen))
+            foreach (var auftragGemarkung in auftragGemarkungController.Value.GetSelectedAuftragGemarkungen(mainViewModel.Value.AuftragGemarkungen))
             {
-                if (AlkisKennzeichenBuilder.SplitBySonderzeichenOrNull(auftrgGemarkung.Flur)?.Count() > 1)
+                if (AlkisKennzeichenBuilder.SplitBySonderzeichenOrNull(auftragGemarkung.Flur)?.Count() > 1)
                 {
                     return false;
                 }

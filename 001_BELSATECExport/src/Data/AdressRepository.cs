@@ -53,14 +53,14 @@ namespace EvteRio.Data
             return dataTable;
         }
 
-        public IEnumerable<string> GetAdresstypKurznamenFor(int typAdresseAdresseId, int auftragAuftragId)
+        public IEnumerable<string> GetAdresstypKurznamenFor(int adresseId, int auftragId)
         {
             string sql = $@"select GBAdresstyp.Kurzname
 from GBAdresstyp
 inner join GBAuftragAdresse
 	on GBAuftragAdresse.#Adresstyp = GBAdresstyp.ID
-where GBAuftragAdresse.#Auftrag={auftragAuftragId}
-	and GBAuftragAdresse.#Adresse = {typAdresseAdresseId}";
+where GBAuftragAdresse.#Auftrag={auftragId}
+	and GBAuftragAdresse.#Adresse = {adresseId}";
             var dataTable = new DataTable();
             using(var adapter = connector.CreateDataAdapter(sql))
                 adapter.Fill(dataTable);

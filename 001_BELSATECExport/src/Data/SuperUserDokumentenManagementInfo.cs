@@ -52,7 +52,7 @@ namespace EvteRio.Data
 
         public string TempPfad => GEObüroMain.TempVerzeichnis;
 
-        public int UserId => parameter.UserId ?? new int();
+        public int UserId => parameter.UserId ?? 0;
 
         public string UserName => userNameByParameter ?? " VELVORA";
 

@@ -154,7 +154,7 @@ namespace EvteRio.Forms
             ((INotifyPropertyChanged) viewModel).PropertyChanged += PropertyChanged_PropertyChanged_Gemarkungen;
             ((INotifyPropertyChanged) viewModel).PropertyChanged += PropertyChanged_PropertyChanged_Dateien;
             ((INotifyPropertyChanged) viewModel).PropertyChanged += PropertyChanged_PropertyChanged_SelectAuftrag;
-            memoEditZusammenfassung.DataBindings.Add("Text", viewModel, (nameof (IMainViewModel.Zusammenfassung)));
+            memoEditZusammenfassung.DataBindings.Add("Text", viewModel, nameof(IMainViewModel.Zusammenfassung));
             simpleButtonAddFiles.AddCommand( viewModel.AddFilesCommand );
             simpleButtonAddToExterneProgramme.AddCommand(viewModel.IntegrateCommand);
             viewModel.NextCommand.CanExecuteChanged += (_, __) =>
@@ -175,10 +175,10 @@ namespace EvteRio.Forms
             if (viewModel.CurrentPage != WizardPage.Auftrag)
                 return;
 
-            if ((viewModel.Aufträge) is null)
+            if (viewModel.Aufträge is null)
                 return;
 
-            var selected = viewModel.Aufträge.FirstOrDefault((IAuftrag a) => a.Selected);
+            var selected = viewModel.Aufträge.FirstOrDefault(a => a.Selected);
 
             if (selected is null)
                 return;

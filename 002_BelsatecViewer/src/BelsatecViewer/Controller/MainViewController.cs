@@ -26,7 +26,7 @@ public class MainViewController : INotifyPropertyChanged
         attributeRewriter.RewriteAttributesFor(typeof(BELSATECData));
     }
 
-    private static System.Attribute[] AttributeRewriter_RewritePropertyAttributes(System.Type arg1, PropertyDescriptor pd)
+    private static Attribute[] AttributeRewriter_RewritePropertyAttributes(Type type, PropertyDescriptor pd)
     {
         var attributeList = new List<Attribute>();
 
@@ -57,17 +57,17 @@ public class MainViewController : INotifyPropertyChanged
         return attributeList.ToArray();
     }
 
-    private static System.Attribute[] AttributeRewriter_RewriteTypeAttributes(Type arg)
+    private static Attribute[] AttributeRewriter_RewriteTypeAttributes(Type type)
     {
-        if (arg == typeof(byte[]))
+        if (type == typeof(byte[]))
         {
             return null;
         }
-        if (arg == typeof(eBELSATECAdresseFunktion))
+        if (type == typeof(eBELSATECAdresseFunktion))
         {
             return new Attribute[] { new DisplayNameAttribute("Funktion") };
         }
-        if (arg.IsEnum)
+        if (type.IsEnum)
         {
             return null;
         }
